@@ -61,7 +61,7 @@ static class Program
                 break;
             case "android-init":
                 var application = new Android.App.Application(a[1]);
-                Console.WriteLine("Init(Context, Bundle): " + CryptoManager.Init(application, new Android.OS.Bundle()));
+                Console.WriteLine("Init(Context, Bundle): " + CryptoManager.Init(application, null));
                 Console.WriteLine("Provider name: " + CryptoManager.ProviderName);
                 Console.WriteLine("Init(Application): " + CryptoManager.Init(application));
                 break;

@@ -28,6 +28,8 @@ typedef struct { LPSTR pszObjId; CRYPT_OBJID_BLOB Parameters; } CRYPT_ALGORITHM_
 typedef struct { CRYPT_ALGORITHM_IDENTIFIER Algorithm; CRYPT_BIT_BLOB PublicKey; } CERT_PUBLIC_KEY_INFO;
 typedef struct { DWORD dwLowDateTime; DWORD dwHighDateTime; } FILETIME;
 
+typedef struct { LPSTR pszObjId; BOOL fCritical; CRYPT_OBJID_BLOB Value; } CERT_EXTENSION;
+
 typedef struct {
     DWORD dwVersion;
     CRYPT_INTEGER_BLOB SerialNumber;            /* little-endian, as in CryptoAPI */
@@ -40,7 +42,7 @@ typedef struct {
     CRYPT_BIT_BLOB IssuerUniqueId;
     CRYPT_BIT_BLOB SubjectUniqueId;
     DWORD cExtension;
-    void *rgExtension;
+    CERT_EXTENSION *rgExtension;
 } CERT_INFO;
 
 typedef struct {
@@ -159,6 +161,10 @@ typedef struct {
 
 /* The exported functions that the signing part (msg.c) calls across the library. */
 void capi_set_error(DWORD err);           /* the thread's last error (internal) */
+EXPORT DWORD GetLastError(void);
+/* HP_HASHVAL: the digest bytes as OpenSSL gives them (= the CMS messageDigest). CryptSignHash
+ * (also exported as CryptSignHashW): the GOST engine's signature of that value, s || r each
+ * big-endian as CMS holds it, returned reversed (CryptoAPI's little-endian order). */
 EXPORT BOOL CryptCreateHash(HCRYPTPROV hProv, ALG_ID Algid, HCRYPTKEY hKey, DWORD dwFlags, HCRYPTHASH *phHash);
 EXPORT BOOL CryptHashData(HCRYPTHASH hHash, const BYTE *pbData, DWORD dwDataLen, DWORD dwFlags);
 EXPORT BOOL CryptGetHashParam(HCRYPTHASH hHash, DWORD dwParam, BYTE *pbData, DWORD *pdwDataLen, DWORD dwFlags);

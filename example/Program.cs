@@ -113,11 +113,14 @@ static class Program
 
     static void Licence(string[] a)
     {
-        Console.WriteLine("Licence library available: " + CryptoProLicense.IsAvailable());
+        bool available = CryptoProLicense.IsAvailable();
+        Console.WriteLine("Licence library available: " + available);
+        if (!available && a.Length == 1)
+            return;
         if (a.Length > 1)
         {
             var licence = new CryptoProLicense(a[1]);
-            Console.WriteLine($"Serial {licence.SerialNumber}: valid {licence.IsValid}, {licence.Validity}");
+            Console.WriteLine($"Serial {licence.SerialNumber}: " + (licence.IsValid ? licence.Validity.ToString() : "not valid"));
             Console.WriteLine("Installed: " + CryptoProLicense.Set(licence));
             return;
         }

@@ -1,6 +1,6 @@
 /*
  * CMS messages of the CryptoAPI stand-in: AlgOIDToHashAlgOID and the CryptMsg* encoder of a
- * signed message (DER ContentInfo of SignedData v1, detached or not), written from the callers
+ * detached signed message (DER ContentInfo of SignedData v1 over id-data), written from the callers
  * (CryptoManager.SignInit and Sign). Hashes and signatures go through the library's own
  * CryptCreateHash/CryptHashData/CryptGetHashParam/CryptSignHash, so a failing signature (wrong
  * or missing PIN) fails the final CryptMsgUpdate with its last error kept.
@@ -14,15 +14,15 @@
 #define CRYPT_E_UNKNOWN_ALGO         0x80091002
 #define CRYPT_E_INVALID_MSG_TYPE     0x80091004
 #define CRYPT_E_STREAM_MSG_NOT_READY 0x80091010
-DWORD GetLastError(void);                     /* capi.c: the thread's last error */
+#define OID_DATA                     "1.2.840.113549.1.7.1"
 static DWORD lasterr(void) { DWORD e = GetLastError(); if (!e) capi_set_error(e = NTE_FAIL); return e; }
 
 typedef struct { BYTE *p; size_t n, cap; } buf;
 typedef struct {
     ALG_ID alg; char *hashOid; HCRYPTPROV prov; DWORD spec; HCRYPTHASH h;
-    buf issuer, serial, *auth, *unauth; DWORD nauth, nunauth; int ownTime;
+    buf issuer, serial, *auth; DWORD nauth;
 } signer;
-typedef struct { int detached, done; DWORD err, ns; char *ctype; buf content, certs, out; signer *s; } msg;
+typedef struct { int done; DWORD err, ns; buf certs, out; signer *s; } msg;
 
 /* ---- a tiny DER writer ---- */
 static void put(buf *b, const void *d, size_t n)
@@ -97,18 +97,16 @@ static void attr1(buf *b, const char *type, const buf *v)
 static void freesigner(signer *s)
 {
     for (DWORD i = 0; i < s->nauth; i++) free(s->auth[i].p);
-    for (DWORD i = 0; i < s->nunauth; i++) free(s->unauth[i].p);
-    free(s->auth); free(s->unauth); free(s->issuer.p); free(s->serial.p); free(s->hashOid);
+    free(s->auth); free(s->issuer.p); free(s->serial.p); free(s->hashOid);
     if (s->h) CryptDestroyHash(s->h);
 }
 
-static int attrs(buf **out, DWORD *cnt, DWORD n, const CRYPT_ATTRIBUTE *a, int *ownTime)
+static int attrs(buf **out, DWORD *cnt, DWORD n, const CRYPT_ATTRIBUTE *a)
 {
     *cnt = n; *out = calloc(n ? n : 1, sizeof **out);
     if (!*out) abort();
     for (DWORD i = 0; i < n; i++) {
         if (!a[i].pszObjId || (a[i].cValue && !a[i].rgValue) || !attr(&(*out)[i], a[i].pszObjId, a[i].cValue, a[i].rgValue)) return 0;
-        if (ownTime && !strcmp(a[i].pszObjId, "1.2.840.113549.1.9.5")) *ownTime = 1;
     }
     return 1;
 }
@@ -127,7 +125,7 @@ EXPORT BOOL CryptMsgClose(HCRYPTMSG h)
     msg *m = h;
     if (!m) return 1;
     for (DWORD i = 0; i < m->ns; i++) freesigner(&m->s[i]);
-    free(m->s); free(m->ctype); free(m->content.p); free(m->certs.p); free(m->out.p); free(m);
+    free(m->s); free(m->certs.p); free(m->out.p); free(m);
     return 1;
 }
 
@@ -135,16 +133,12 @@ EXPORT HCRYPTMSG CryptMsgOpenToEncode(DWORD encType, DWORD flags, DWORD msgType,
                                       LPSTR innerOid, void *pStreamInfo)
 {
     const CMSG_SIGNED_ENCODE_INFO *in = pvInfo;
-    if (msgType != CMSG_SIGNED) { capi_set_error(CRYPT_E_INVALID_MSG_TYPE); return NULL; }
-    if (!(encType & PKCS_7_ASN_ENCODING) || !in || pStreamInfo || (in->cSigners && !in->rgSigners)
+    if (msgType != CMSG_SIGNED || !(flags & CMSG_DETACHED_FLAG)) { capi_set_error(CRYPT_E_INVALID_MSG_TYPE); return NULL; }
+    if (!(encType & PKCS_7_ASN_ENCODING) || !in || innerOid || pStreamInfo || (in->cSigners && !in->rgSigners)
         || (in->cCertEncoded && !in->rgCertEncoded)) { capi_set_error(ERROR_INVALID_PARAMETER); return NULL; }
     msg *m = calloc(1, sizeof *m);
     if (!m || !(m->s = calloc(in->cSigners ? in->cSigners : 1, sizeof *m->s))) abort();
-    m->detached = !!(flags & CMSG_DETACHED_FLAG);
-    m->ctype = strdup(innerOid ? innerOid : "1.2.840.113549.1.7.1");
-    buf t = {0};
-    DWORD err = oid(&t, m->ctype) ? 0 : CRYPT_E_UNKNOWN_ALGO;
-    free(t.p);
+    DWORD err = 0;
     for (DWORD i = 0; i < in->cCertEncoded; i++) put(&m->certs, in->rgCertEncoded[i].pbData, in->rgCertEncoded[i].cbData);
     for (DWORD i = 0; !err && i < in->cSigners; i++) {
         m->ns = i + 1;
@@ -163,8 +157,7 @@ EXPORT HCRYPTMSG CryptMsgOpenToEncode(DWORD encType, DWORD flags, DWORD msgType,
         while (k > 1 && !sn->pbData[k - 1] && sn->pbData[k - 2] < 0x80) k--;
         if (!k || sn->pbData[k - 1] >= 0x80) put(&s->serial, "", 1);
         while (k) put(&s->serial, &sn->pbData[--k], 1);
-        if (!attrs(&s->auth, &s->nauth, si->cAuthAttr, si->rgAuthAttr, &s->ownTime)
-            || !attrs(&s->unauth, &s->nunauth, si->cUnauthAttr, si->rgUnauthAttr, NULL)) { err = ERROR_INVALID_PARAMETER; break; }
+        if (!attrs(&s->auth, &s->nauth, si->cAuthAttr, si->rgAuthAttr)) { err = ERROR_INVALID_PARAMETER; break; }
         if (!CryptCreateHash(s->prov, s->alg, 0, 0, &s->h)) { s->h = 0; err = lasterr(); break; }
     }
     if (err) { CryptMsgClose(m); capi_set_error(err); return NULL; }
@@ -180,12 +173,12 @@ static int signerinfo(msg *m, signer *s, buf *out)
     DWORD n = 0, own;
     buf *el = calloc(s->nauth + 3, sizeof *el);
     if (!el) abort();
-    oid(&ct, m->ctype); tlv(&mdv, 0x04, md, ml);
+    oid(&ct, OID_DATA); tlv(&mdv, 0x04, md, ml);
     char ts[16]; time_t now = time(NULL); struct tm g; gmtime_r(&now, &g);
     strftime(ts, sizeof ts, "%y%m%d%H%M%SZ", &g); tlv(&tm, 0x17, ts, strlen(ts));
     attr1(&el[n++], "1.2.840.113549.1.9.3", &ct);
     attr1(&el[n++], "1.2.840.113549.1.9.4", &mdv);
-    if (!s->ownTime) attr1(&el[n++], "1.2.840.113549.1.9.5", &tm);
+    attr1(&el[n++], "1.2.840.113549.1.9.5", &tm);
     for (own = n; n - own < s->nauth; n++) el[n] = s->auth[n - own];
     set_of(&sa, 0x31, el, n, 0);
     while (own) free(el[--own].p);
@@ -204,7 +197,6 @@ static int signerinfo(msg *m, signer *s, buf *out)
         /* CryptSignHash gives the signature little-endian (CryptoAPI order): CMS holds it reversed */
         for (DWORD i = 0; i < sl / 2; i++) { BYTE t = sig[i]; sig[i] = sig[sl - 1 - i]; sig[sl - 1 - i] = t; }
         tlv(&c, 0x04, sig, sl);
-        if (s->nunauth) set_of(&c, 0xA1, s->unauth, s->nunauth, 0);
         wrap(out, 0x30, &c);
     }
     free(sig); free(sa.p);
@@ -218,7 +210,6 @@ EXPORT BOOL CryptMsgUpdate(HCRYPTMSG h, const BYTE *data, DWORD n, BOOL fFinal)
     if (m->done) { capi_set_error(CRYPT_E_MSG_ERROR); return 0; }
     for (DWORD i = 0; i < m->ns; i++)
         if (!CryptHashData(m->s[i].h, data, n, 0)) { m->done = 1; m->err = lasterr(); return 0; }
-    if (!m->detached) put(&m->content, data, n);
     if (!fFinal) return 1;
     m->done = 1;
     buf sd = {0}, c = {0}, e = {0}, si = {0}, *da = calloc(m->ns ? m->ns : 1, sizeof *da), *sis = calloc(m->ns ? m->ns : 1, sizeof *sis);
@@ -229,8 +220,7 @@ EXPORT BOOL CryptMsgUpdate(HCRYPTMSG h, const BYTE *data, DWORD n, BOOL fFinal)
         tlv(&sd, 0x02, "\x01", 1);
         for (i = 0; i < m->ns; i++) algid(&da[i], m->s[i].hashOid);
         set_of(&sd, 0x31, da, m->ns, 1);
-        oid(&e, m->ctype);
-        if (!m->detached) { tlv(&c, 0x04, m->content.p, m->content.n); wrap(&e, 0xA0, &c); }
+        oid(&e, OID_DATA);
         wrap(&sd, 0x30, &e);
         if (m->certs.n) tlv(&sd, 0xA0, m->certs.p, m->certs.n);
         for (i = 0; i < m->ns; i++) put(&si, sis[i].p, sis[i].n);
@@ -238,7 +228,7 @@ EXPORT BOOL CryptMsgUpdate(HCRYPTMSG h, const BYTE *data, DWORD n, BOOL fFinal)
         oid(&c, "1.2.840.113549.1.7.2"); wrap(&e, 0x30, &sd); wrap(&c, 0xA0, &e); wrap(&m->out, 0x30, &c);
     } else m->err = lasterr();
     for (i = 0; i < m->ns; i++) free(da[i].p), free(sis[i].p);
-    free(da); free(sis); free(m->content.p); memset(&m->content, 0, sizeof m->content);
+    free(da); free(sis);
     return !m->err;
 }
 

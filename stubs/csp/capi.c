@@ -301,10 +301,11 @@ EXPORT BOOL CryptGetProvParam(HCRYPTPROV h, DWORD param, BYTE *buf, DWORD *len, 
         }
         if (p->pos >= p->nlist) FAIL(ERROR_NO_MORE_ITEMS);
         if (!buf) { *len = p->enumlen; return 1; }
-        if (*len < p->enumlen) { *len = p->enumlen; FAIL(ERROR_MORE_DATA); }
-        memset(buf, 0, p->enumlen);
+        DWORD n = (DWORD)to1251(p->list[p->pos], NULL) + 1;   /* the bytes this name takes */
+        if (*len < n) { *len = n; FAIL(ERROR_MORE_DATA); }
         to1251(p->list[p->pos++], (char *)buf);
-        *len = p->enumlen;
+        buf[n - 1] = 0;
+        *len = n;
         return 1;
     }
     if (param == PP_CONTAINER_ATTR_92 || param == PP_CONTAINER_ATTR_93) {

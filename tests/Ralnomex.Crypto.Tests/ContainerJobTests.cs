@@ -22,6 +22,23 @@ public class ContainerJobTests : ContainerTest
     }
 
     [Fact]
+    public void ListingGoesOnPastALongerName()
+    {
+        string longer = Container + "-longer"; // enumerated right after Container
+        Import(null);
+        Asked.Clear();
+        try
+        {
+            Import(null, longer);
+            Assert.True(Manager.GetCertificates().ContainsKey(longer));
+        }
+        finally
+        {
+            Manager.DeleteContainer(longer);
+        }
+    }
+
+    [Fact]
     public void WrongPasswordAsksAgainAndNullCancels()
     {
         Import(null, null, "wrong", PfxPassword);

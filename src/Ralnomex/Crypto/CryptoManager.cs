@@ -589,8 +589,12 @@ namespace Ralnomex.Crypto
                 return list;
             }
             Encoding encoding = Encoding.GetEncoding( 1251 );
+            // The first query gave the longest name's length; each later query reports only the
+            // bytes of the name it returned, so every buffer is sized from the first.
+            uint maxLength = pcbData;
             while ( true )
             {
+                pcbData = maxLength;
                 pbData = new byte[ pcbData ];
                 if ( !CryptoApi.CryptGetProvParam( phProv , 2u , pbData , ref pcbData , dwFlags ) ) {
                     if ( CryptoApi.GetLastError() == 259 ) {

@@ -238,6 +238,12 @@ namespace Ralnomex.Crypto
                     if ( CryptoApi.CryptAcquireCertificatePrivateKey( pCertContext , 64u , IntPtr.Zero , ref hKeyProv , ref keySpec , ref callerFree ) )
                     {
                         CopyContainer( containerName , hKeyProv , hVerProv , pStoreContext );
+                        if ( callerFree )
+                        {
+                            // A closed handle can't be passed by ref again on the next certificate.
+                            hKeyProv.Dispose();
+                            hKeyProv = SafeProvHandleImpl.InvalidHandle;
+                        }
                         keyFound = true;
                     }
                 }
@@ -474,6 +480,7 @@ namespace Ralnomex.Crypto
             hKeyHandle = GetUserKey( hProvider , out flag );
             if ( hKeyHandle.IsInvalid )
             {
+                hProvider.Dispose();
                 return null;
             }
             try
@@ -485,6 +492,10 @@ namespace Ralnomex.Crypto
             catch
             {
                 return null;
+            }
+            finally
+            {
+                hProvider.Dispose();
             }
         }
 
@@ -586,6 +597,7 @@ namespace Ralnomex.Crypto
                 {
                     throw CreateError( null , true );
                 }
+                phProv.Close();
                 return list;
             }
             Encoding encoding = Encoding.GetEncoding( 1251 );
@@ -758,6 +770,7 @@ namespace Ralnomex.Crypto
                     }
                     Marshal.FreeHGlobal( ptrPin );
                     if ( !result ) {
+                        hKey.Dispose();
                         hKey = GetUserKey( _providerHandle , out _keySpec );
                         if ( hKey.IsInvalid ) {
                             result = true;
@@ -798,6 +811,7 @@ namespace Ralnomex.Crypto
                 // _signerCertBlob keep pointers into this native context, so Sign relies on it
                 // staying allocated.
                 byte[] keyParameter = CryptoApiHelper.GetKeyParameter( hKey , 26u );
+                hKey.Dispose();
                 IntPtr pCertContext = CryptoApi.CertCreateCertificateContext( 65537u , keyParameter , keyParameter.Length );
                 if ( pCertContext == IntPtr.Zero )
                 {

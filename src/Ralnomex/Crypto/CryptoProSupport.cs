@@ -1,9 +1,9 @@
 /*
  * Reads and writes the provider's two key-validity control settings through the native support
- * library's registry functions and exposes each one as a static boolean. A missing setting reads
- * as enabled, a stored non-zero value reads as enabled, and writes store 1 or 0. IsAvailable
- * checks the library by reading one setting and reports false only when the library or its entry
- * point is missing.
+ * library's registry functions and exposes each one as a static boolean. A missing or unreadable
+ * setting reads as enabled, a stored non-zero value reads as enabled, and writes store 1 or 0.
+ * IsAvailable checks the library by reading one setting and reports false only when the library or
+ * its entry point is missing.
  */
 using System;
 
@@ -50,10 +50,10 @@ namespace Ralnomex.Crypto
             {
                 int result = 0;
                 uint hresult = CryptoProSupportNative.RegistryGetLong(ControlKeyTimeValidity2001Path, ref result);
-                // Any other status falls through to the value test, so a failed read that leaves
-                // result at 0 reports false.
+                // Any other failed read reports the default as well; a successful one reports
+                // the stored value.
                 if (hresult == ERROR_FILE_NOT_FOUND) { return true; } // the default value is to control
-                else return result != 0;
+                else return hresult != NO_ERROR || result != 0;
             }
             set
             {
@@ -73,10 +73,10 @@ namespace Ralnomex.Crypto
             {
                 int result = 0;
                 uint hresult = CryptoProSupportNative.RegistryGetLong(ControlKeyTimeValidity2012Path, ref result);
-                // Same rule as the 2001 setting: a missing value counts as enabled and anything
-                // else depends on the stored value.
+                // Same rule as the 2001 setting: a missing or unreadable value counts as enabled
+                // and a read one depends on the stored value.
                 if (hresult == ERROR_FILE_NOT_FOUND) { return true; } // the default value is to control
-                else return result != 0;
+                else return hresult != NO_ERROR || result != 0;
             }
             set
             {

@@ -151,14 +151,14 @@ namespace Ralnomex.Crypto.Interop
         )
         {
             bool retVal;
+            IntPtr safeContainer = IntPtr.Zero;
+            IntPtr safeProvider = IntPtr.Zero;
             try
             {
-                var safeContainer = MarshalString(pszContainer);
-                var safeProvider = MarshalString(pszProvider);
+                safeContainer = MarshalString(pszContainer);
+                safeProvider = MarshalString(pszProvider);
                 // hProv is replaced by whatever handle the native call writes back.
                 retVal = CryptoProNative.CryptAcquireContext(ref hProv, safeContainer, safeProvider, dwProvType, dwFlags);
-                Marshal.FreeHGlobal(safeContainer);
-                Marshal.FreeHGlobal(safeProvider);
             }
             catch (Exception exc)
             {
@@ -166,6 +166,11 @@ namespace Ralnomex.Crypto.Interop
                 // GetLastError does not describe it.
                 ExceptionUtility.Log("CryptAcquireContext Exception", exc);
                 retVal = false;
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(safeContainer);
+                Marshal.FreeHGlobal(safeProvider);
             }
             return retVal;
         }

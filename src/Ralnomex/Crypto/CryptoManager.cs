@@ -11,17 +11,13 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
-using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading.Tasks;
-using Ralnomex.Crypto;
 using Ralnomex.Crypto.Asn1Parser.Universal;
 using Ralnomex.Crypto.Interop;
-using Microsoft.Win32.SafeHandles;
 namespace Ralnomex.Crypto
 {
     public class CryptoManager : IDisposable
@@ -30,17 +26,17 @@ namespace Ralnomex.Crypto
         /// Provider handle for the current signing session. InvalidHandle means no session is open,
         /// and SignInit returns at once when it is valid.
         /// </summary>
-        private Ralnomex.Crypto.Interop.SafeProvHandleImpl _providerHandle = Ralnomex.Crypto.Interop.SafeProvHandleImpl.InvalidHandle;
+        private SafeProvHandleImpl _providerHandle = SafeProvHandleImpl.InvalidHandle;
         /// <summary>
         /// Encoded signer certificate, pointing into the native certificate context created in
         /// SignInit. Sign embeds it as the message's only certificate.
         /// </summary>
-        private Ralnomex.Crypto.Interop.DATA_BLOB _signerCertBlob;
+        private DATA_BLOB _signerCertBlob;
         /// <summary>
         /// Managed copy of the native CERT_CONTEXT. Its pCertInfo still points into native memory
         /// and is handed to the signer info in Sign.
         /// </summary>
-        private Ralnomex.Crypto.Interop.CERT_CONTEXT _certContext;
+        private CERT_CONTEXT _certContext;
         /// <summary>
         /// Unmanaged ASCII strings allocated in SignInit. They must stay allocated while Sign runs,
         /// and SignDeinit frees them and sets them back to zero.
@@ -84,8 +80,7 @@ namespace Ralnomex.Crypto
             CheckLicense();
             using ( CryptoManager cryptoManager = new CryptoManager() )
             {
-                bool isAvailable = cryptoManager.IsCryptoAvailable;
-                return isAvailable;
+                return cryptoManager.IsCryptoAvailable;
             }
         }
 
@@ -423,8 +418,6 @@ namespace Ralnomex.Crypto
                 hDestKeyExchange?.Dispose();
                 hDestKeyPrivateTransport?.Dispose();
                 hSourceKeyPrivateTransport?.Dispose();
-            } else {
-                return;
             }
         }
 
@@ -475,9 +468,7 @@ namespace Ralnomex.Crypto
             {
                 return null;
             }
-            SafeKeyHandleImpl hKeyHandle;
-            uint flag;
-            hKeyHandle = GetUserKey( hProvider , out flag );
+            SafeKeyHandleImpl hKeyHandle = GetUserKey( hProvider , out _ );
             if ( hKeyHandle.IsInvalid )
             {
                 hProvider.Dispose();
@@ -536,7 +527,7 @@ namespace Ralnomex.Crypto
             IntPtr structPtr = IntPtr.Zero;
             try
             {
-                if ( !CryptoApi.CryptAcquireContext( ref hProvider , containerName , null , 80u , ( uint )64 ) )
+                if ( !CryptoApi.CryptAcquireContext( ref hProvider , containerName , null , 80u , 64u ) )
                 {
                     throw CreateError( "Ошибка получения контекста провайдера." , true );
                 }
@@ -658,8 +649,7 @@ namespace Ralnomex.Crypto
         private void DeleteContainerInternal(string containerName)
         {
             SafeProvHandleImpl phProv = SafeProvHandleImpl.InvalidHandle;
-            int pdwFlags = 80;
-            if ( !CryptoApi.CryptAcquireContext( ref phProv , containerName , null , 80u , ( uint )pdwFlags ) )
+            if ( !CryptoApi.CryptAcquireContext( ref phProv , containerName , null , 80u , 80u ) )
             {
                 int lastError = CryptoApi.GetLastError();
                 if ( lastError != -2146893799 && lastError != -2146893802 )
@@ -700,14 +690,7 @@ namespace Ralnomex.Crypto
             safeStore?.Dispose();
         }
 
-        public bool IsCryptoAvailable
-        {
-            get
-            {
-                bool result = CryptoApiHelper.IsInstalled( ProviderType.CryptoPro );
-                return result;
-            }
-        }
+        public bool IsCryptoAvailable => CryptoApiHelper.IsInstalled( ProviderType.CryptoPro );
 
         public bool IsRutokenAttached => false;
 

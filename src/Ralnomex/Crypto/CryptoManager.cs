@@ -114,9 +114,9 @@ namespace Ralnomex.Crypto
         public void ImportPFX( byte[] data, string containerName, string storeName, Func<bool, Task<string>> passwordRequest, Func<Task<string>> pinRequest, string password = "") {
             CheckLicense ();
             DeleteContainer ( containerName , storeName );
-            SafeStore store = SafeStore.InvalidHandle;
-            SafeProvHandleImpl hVerProv = SafeProvHandleImpl.InvalidHandle;
-            SafeStore safeStore = SafeStore.InvalidHandle;
+            SafeStore pfxStore = SafeStore.InvalidHandle;
+            SafeProvHandleImpl hDestProv = SafeProvHandleImpl.InvalidHandle;
+            SafeStore systemStore = SafeStore.InvalidHandle;
             string containerNameTemp = "";
             IntPtr pvPara = IntPtr.Zero;
             IntPtr pvParaPin = IntPtr.Zero;
@@ -126,12 +126,12 @@ namespace Ralnomex.Crypto
                 // name missing from it afterwards is the container the import created.
                 List<string> containers = GetContainersList();
                 containers.Add( containerName );
-                bool FlagRetry = false;
+                bool isRetry = false;
                 while ( true )
                 {
                     // The first attempt uses the password argument, which is empty by default.
-                    store = CryptoApi.PFXImportCertStore( data , password , 16449u );
-                    if ( !store.IsInvalid )
+                    pfxStore = CryptoApi.PFXImportCertStore( data , password , 16449u );
+                    if ( !pfxStore.IsInvalid )
                     {
                         break;
                     }
@@ -141,17 +141,17 @@ namespace Ralnomex.Crypto
                     {
                         throw CreateError( "Ошибка импорта PFX-контейнера." , false );
                     }
-                    // FlagRetry is false on the first prompt and true on later ones, so the
+                    // isRetry is false on the first prompt and true on later ones, so the
                     // callback can tell the user that the previous password was wrong. Returning
                     // null cancels the import.
-                    Task<string> message = passwordRequest( FlagRetry );
-                    message.Wait ();
-                    password = message.Result;
+                    Task<string> passwordTask = passwordRequest( isRetry );
+                    passwordTask.Wait ();
+                    password = passwordTask.Result;
                     if ( password == null )
                     {
                         throw CreateError( "Отмена импорта PFX-контейнера." , false );
                     }
-                    FlagRetry = true;
+                    isRetry = true;
                 }
                 // Finds the container the import left behind. It is remembered in
                 // containerNameTemp and deleted in the finally block once its keys have been
@@ -164,11 +164,11 @@ namespace Ralnomex.Crypto
                         break;
                     }
                 }
-                CryptoApi.CryptAcquireContext( ref hVerProv , containerName , null , 80u , 80u );
+                CryptoApi.CryptAcquireContext( ref hDestProv , containerName , null , 80u , 80u );
                 // The destination is addressed by a full name whose prefix depends on the
                 // platform: REGISTRY on Windows NT and HDIMAGE elsewhere.
                 string fullContainerName = Environment.OSVersion.Platform == PlatformID.Win32NT ? "\\\\.\\REGISTRY\\" + containerName : "\\\\.\\HDIMAGE\\" + containerName;
-                if ( !CryptoApi.CryptAcquireContext( ref hVerProv , fullContainerName , null , 80u , 72u ) )
+                if ( !CryptoApi.CryptAcquireContext( ref hDestProv , fullContainerName , null , 80u , 72u ) )
                 {
                     throw CreateError( "Ошибка получения контекста провайдера." , true );
                 }
@@ -185,7 +185,7 @@ namespace Ralnomex.Crypto
                     pinParam.dest.passwd = pvParaPin;
                     pvPara = Marshal.AllocHGlobal( Marshal.SizeOf( pinParam ) );
                     Marshal.StructureToPtr( pinParam , pvPara , false );
-                    if ( !CryptoApi.CryptSetProvParam( hVerProv , 108u , pvPara , 0u ) )
+                    if ( !CryptoApi.CryptSetProvParam( hDestProv , 108u , pvPara , 0u ) )
                     {
                         // This one error code gets the quality-policy message; every other failure
                         // gets the generic one.
@@ -196,8 +196,8 @@ namespace Ralnomex.Crypto
                         throw CreateError( "Не удалось установить ПИН-код." , false );
                     }
                 }
-                safeStore = CryptoApi.CertOpenSystemStore( SafeStore.InvalidHandle , storeName );
-                if ( safeStore.IsInvalid )
+                systemStore = CryptoApi.CertOpenSystemStore( SafeStore.InvalidHandle , storeName );
+                if ( systemStore.IsInvalid )
                 {
                     throw CreateError( null , true );
                 }
@@ -209,7 +209,7 @@ namespace Ralnomex.Crypto
                 // previous one, and Zero marks the end.
                 while ( true )
                 {
-                    pCertContext = CryptoApi.CertEnumCertificatesInStore( store , pCertContext );
+                    pCertContext = CryptoApi.CertEnumCertificatesInStore( pfxStore , pCertContext );
                     if ( pCertContext == IntPtr.Zero )
                     {
                         break;
@@ -217,7 +217,7 @@ namespace Ralnomex.Crypto
                     IntPtr pStoreContext = IntPtr.Zero;
                     // Each certificate is added to the system store. The copy returned in
                     // pStoreContext is the one that CopyContainer binds to the new container.
-                    if ( !CryptoApi.CertAddCertificateContextToStore( safeStore , pCertContext , 3u , ref pStoreContext ) )
+                    if ( !CryptoApi.CertAddCertificateContextToStore( systemStore , pCertContext , 3u , ref pStoreContext ) )
                     {
                         throw CreateError( "Ошибка добавления сертификата." , true );
                     }
@@ -232,7 +232,7 @@ namespace Ralnomex.Crypto
                     // container name.
                     if ( CryptoApi.CryptAcquireCertificatePrivateKey( pCertContext , 64u , IntPtr.Zero , ref hKeyProv , ref keySpec , ref callerFree ) )
                     {
-                        CopyContainer( containerName , hKeyProv , hVerProv , pStoreContext );
+                        CopyContainer( containerName , hKeyProv , hDestProv , pStoreContext );
                         if ( callerFree )
                         {
                             // A closed handle can't be passed by ref again on the next certificate.
@@ -279,9 +279,9 @@ namespace Ralnomex.Crypto
                 // allocated is harmless.
                 Marshal.FreeHGlobal( pvParaPin );
                 Marshal.FreeHGlobal( pvPara );
-                store?.Close();
-                safeStore?.Close();
-                hVerProv?.Close();
+                pfxStore?.Close();
+                systemStore?.Close();
+                hDestProv?.Close();
             }
         }
 
@@ -348,7 +348,7 @@ namespace Ralnomex.Crypto
             SafeKeyHandleImpl hDestKeyExchange = SafeKeyHandleImpl.InvalidHandle;
             SafeKeyHandleImpl hDestKeyPrivateTransport = SafeKeyHandleImpl.InvalidHandle;
             SafeKeyHandleImpl hSourceKeyPrivateTransport = SafeKeyHandleImpl.InvalidHandle;
-            SafeKeyHandleImpl hSourceKeyPrivate = SafeKeyHandleImpl.InvalidHandle;
+            SafeKeyHandleImpl hDestKeyPrivate = SafeKeyHandleImpl.InvalidHandle;
             int kpsPrivateExportKeyPolicyFlags = 26145;
             // Returns without doing anything when the source has no key under this spec.
             if ( CryptoApi.CryptGetUserKey( source , keySpec , ref hSourceKey ) ) {
@@ -382,16 +382,16 @@ namespace Ralnomex.Crypto
                 // import then unwraps it with the matching dest transport key, producing the
                 // copied private key.
                 pbData = CryptoApiHelper.ExportCspBlob( hSourceKey , hSourceKeyPrivateTransport , 7 );
-                if ( !CryptoApi.CryptImportKey( dest , pbData , ( uint )pbData.Length , hDestKeyPrivateTransport , 0u , ref hSourceKeyPrivate ) ) {
+                if ( !CryptoApi.CryptImportKey( dest , pbData , ( uint )pbData.Length , hDestKeyPrivateTransport , 0u , ref hDestKeyPrivate ) ) {
                     throw CreateError( null , true );
                 }
                 // Parameter 26 is the same one GetContainerCertificate reads a certificate from,
                 // so the copied container can report its certificate.
-                CopyKeyAttribute( hSourceKey , hSourceKeyPrivate , 26u );
+                CopyKeyAttribute( hSourceKey , hDestKeyPrivate , 26u );
                 // The container name uses MarshalString's default UTF-32 encoding, unlike the
                 // ASCII PIN and OID strings.
                 IntPtr containerNamePtr = MarshalString( containerName , null );
-                CRYPT_KEY_PROV_INFO structure = new CRYPT_KEY_PROV_INFO {
+                CRYPT_KEY_PROV_INFO keyProvInfo = new CRYPT_KEY_PROV_INFO {
                     pwszContainerName = containerNamePtr,
                     pwszProvName = IntPtr.Zero,
                     dwProvType = 80u,
@@ -400,8 +400,8 @@ namespace Ralnomex.Crypto
                     rgProvParam = IntPtr.Zero,
                     dwKeySpec = keySpec
                 };
-                IntPtr pvData = Marshal.AllocHGlobal( Marshal.SizeOf( structure ) );
-                Marshal.StructureToPtr( structure , pvData , false );
+                IntPtr pvData = Marshal.AllocHGlobal( Marshal.SizeOf( keyProvInfo ) );
+                Marshal.StructureToPtr( keyProvInfo , pvData , false );
                 // Property 2 receives the CRYPT_KEY_PROV_INFO that names the container and key
                 // spec. Both unmanaged buffers are freed on the failure path and on the success
                 // path.
@@ -413,7 +413,7 @@ namespace Ralnomex.Crypto
                 Marshal.FreeHGlobal( containerNamePtr );
                 Marshal.FreeHGlobal( pvData );
                 hSourceKey?.Dispose();
-                hSourceKeyPrivate?.Dispose();
+                hDestKeyPrivate?.Dispose();
                 hExportKey?.Dispose();
                 hDestKeyExchange?.Dispose();
                 hDestKeyPrivateTransport?.Dispose();
@@ -446,15 +446,15 @@ namespace Ralnomex.Crypto
         /// </summary>
         private static SafeKeyHandleImpl GetUserKey(SafeProvHandleImpl providerHandle, out uint dwKeySpec)
 		{
-			SafeKeyHandleImpl hSystemKeyExchangeHandle = SafeKeyHandleImpl.InvalidHandle;
+			SafeKeyHandleImpl hUserKey = SafeKeyHandleImpl.InvalidHandle;
 			dwKeySpec = 1u;
-			if (CryptoApi.CryptGetUserKey(providerHandle, dwKeySpec, ref hSystemKeyExchangeHandle))
+			if (CryptoApi.CryptGetUserKey(providerHandle, dwKeySpec, ref hUserKey))
 			{
-				return hSystemKeyExchangeHandle;
+				return hUserKey;
 			}
 			dwKeySpec = 2u;
-			CryptoApi.CryptGetUserKey(providerHandle, dwKeySpec, ref hSystemKeyExchangeHandle);
-			return hSystemKeyExchangeHandle;
+			CryptoApi.CryptGetUserKey(providerHandle, dwKeySpec, ref hUserKey);
+			return hUserKey;
 		}
 
         /// <summary>
@@ -537,11 +537,11 @@ namespace Ralnomex.Crypto
                 {
                     throw CreateError( "Введен неверный ПИН-код. Попробуйте снова." , false );
                 }
-                CRYPT_PIN_PARAM structure = default( CRYPT_PIN_PARAM );
-                structure.type = 0;
-                structure.dest.passwd = ptrNewPin;
-                structPtr = Marshal.AllocHGlobal( Marshal.SizeOf( structure ) );
-                Marshal.StructureToPtr( structure , structPtr , fDeleteOld: false);
+                CRYPT_PIN_PARAM pinParam = default( CRYPT_PIN_PARAM );
+                pinParam.type = 0;
+                pinParam.dest.passwd = ptrNewPin;
+                structPtr = Marshal.AllocHGlobal( Marshal.SizeOf( pinParam ) );
+                Marshal.StructureToPtr( pinParam , structPtr , fDeleteOld: false);
                 if ( !CryptoApi.CryptSetProvParam( hProvider , 108u , structPtr , 0u ) )
                 {
                     if ( CryptoApi.GetLastError() == -2146435030 )
@@ -669,14 +669,14 @@ namespace Ralnomex.Crypto
         /// </summary>
         private void DeleteCertsFromStore(string storeName)
         {
-            SafeStore safeStore = CryptoApi.CertOpenSystemStore( SafeStore.InvalidHandle , storeName );
-            if ( safeStore.IsInvalid )
+            SafeStore store = CryptoApi.CertOpenSystemStore( SafeStore.InvalidHandle , storeName );
+            if ( store.IsInvalid )
             {
                 throw CreateError( null , true );
             }
             while ( true )
             {
-                IntPtr pCertContext = CryptoApi.CertEnumCertificatesInStore( safeStore , IntPtr.Zero );
+                IntPtr pCertContext = CryptoApi.CertEnumCertificatesInStore( store , IntPtr.Zero );
                 if ( pCertContext != IntPtr.Zero )
                 {
                     if ( CryptoApi.CertDeleteCertificateFromStore( pCertContext ) )
@@ -687,7 +687,7 @@ namespace Ralnomex.Crypto
                 }
                 break;
             }
-            safeStore?.Dispose();
+            store?.Dispose();
         }
 
         public bool IsCryptoAvailable => CryptoApiHelper.IsInstalled( ProviderType.CryptoPro );
@@ -740,7 +740,7 @@ namespace Ralnomex.Crypto
                     throw CreateError( "Ошибка получения контекста провайдера." );
                 }
                 SafeKeyHandleImpl hKey = SafeKeyHandleImpl.InvalidHandle;
-                bool flag = false;
+                bool isRetry = false;
                 while ( true )
                 {
                     bool result = false;
@@ -781,14 +781,14 @@ namespace Ralnomex.Crypto
                     {
                         break;
                     }
-                    Task<string> pinTask = pinRequest( flag );
+                    Task<string> pinTask = pinRequest( isRetry );
                     pinTask.Wait();
                     pin = pinTask.Result;
                     if ( pin == null )
                     {
                         throw CreateError( "ПИН-код не был введен. Подписание прервано." , false );
                     }
-                    flag = true;
+                    isRetry = true;
                 }
                 // Rebuilds the signer certificate from the key's parameter 26. _certContext and
                 // _signerCertBlob keep pointers into this native context, so Sign relies on it
@@ -907,10 +907,10 @@ namespace Ralnomex.Crypto
             SignInit( containerName , pin , pinRequest );
             // Example: comment "ok" is encoded as the BMPString "<comment>ok</comment>". A null
             // comment is concatenated as empty text.
-            byte[] rawData = new Asn1BMPString("<comment>" + comment + "</comment>" ).RawData;
-            byte[] rawData2 = new Asn1BMPString("EOS signature parameters extension" ).RawData;
-            using AutoPinner commentPtr = new AutoPinner(rawData);
-            using AutoPinner signingTimePtr = new AutoPinner(rawData2);
+            byte[] commentData = new Asn1BMPString("<comment>" + comment + "</comment>" ).RawData;
+            byte[] extensionData = new Asn1BMPString("EOS signature parameters extension" ).RawData;
+            using AutoPinner commentPtr = new AutoPinner(commentData);
+            using AutoPinner extensionPtr = new AutoPinner(extensionData);
             using AutoPinner attrValues = new AutoPinner( new DATA_BLOB[2]
             {
                 new DATA_BLOB
@@ -918,13 +918,13 @@ namespace Ralnomex.Crypto
                     // Each AutoPinner keeps its managed object at a fixed address while native
                     // code reads it through the nested pointers. The using declarations release
                     // them only when Sign returns, after the message is read out.
-                    cbData = ( uint )rawData.Length,
+                    cbData = ( uint )commentData.Length,
                     pbData = commentPtr
                 },
                 new DATA_BLOB
                 {
-                    cbData = ( uint )rawData2.Length,
-                    pbData = signingTimePtr
+                    cbData = ( uint )extensionData.Length,
+                    pbData = extensionPtr
                 }
             } );
             using AutoPinner attr = new AutoPinner( new CRYPT_ATTRIBUTE
@@ -964,8 +964,8 @@ namespace Ralnomex.Crypto
             using AutoPinner signedInfoPtr = new AutoPinner( signedInfo );
             // The message is opened with flags 4 and message type 2, as set by these values. A
             // zero return means no message was created, and the error code is placed in the text.
-            IntPtr ptr = CryptoApi.CryptMsgOpenToEncode( 65537u , 4u , 2u , signedInfoPtr , null , IntPtr.Zero );
-            if ( ptr == IntPtr.Zero )
+            IntPtr hCryptMsg = CryptoApi.CryptMsgOpenToEncode( 65537u , 4u , 2u , signedInfoPtr , null , IntPtr.Zero );
+            if ( hCryptMsg == IntPtr.Zero )
             {
                 int lastError = CryptoApi.GetLastError();
                 throw CreateError($"Не удалось открыть сообщение: {lastError}.");
@@ -976,29 +976,29 @@ namespace Ralnomex.Crypto
                 // large files are held entirely in memory.
                 byte[] fileBytes = File.ReadAllBytes( fileName );
                 using AutoPinner fileBytesPtr = new AutoPinner( fileBytes );
-                if ( !CryptoApi.CryptMsgUpdate( ptr , fileBytesPtr , ( uint )fileBytes.Length , fFinal: true))
+                if ( !CryptoApi.CryptMsgUpdate( hCryptMsg , fileBytesPtr , ( uint )fileBytes.Length , fFinal: true))
                 {
                     throw CreateError( "Не удалось записать данные в сообщение." );
                 }
                 int pcbData = 0;
                 // Two-call read of parameter 2: the first call with a null buffer gets the length,
                 // and the second copies the encoded message into the pinned array.
-                if ( !CryptoApi.CryptMsgGetParam( ptr , 2u , 0u, IntPtr.Zero, ref pcbData) )
+                if ( !CryptoApi.CryptMsgGetParam( hCryptMsg , 2u , 0u, IntPtr.Zero, ref pcbData) )
                 {
                     throw CreateError( "Не удалось получить длину сообщения." );
                 }
-                byte[] array = new byte[ pcbData ];
-                using AutoPinner output = new AutoPinner( array );
-                if ( !CryptoApi.CryptMsgGetParam( ptr , 2u , 0u , output , ref pcbData ) )
+                byte[] message = new byte[ pcbData ];
+                using AutoPinner output = new AutoPinner( message );
+                if ( !CryptoApi.CryptMsgGetParam( hCryptMsg , 2u , 0u , output , ref pcbData ) )
                 {
                     throw CreateError( "Не удалось получить содержимое сообщения." );
                 }
-                return array;
+                return message;
             }
             finally
             {
                 // The message handle is closed on both success and failure paths.
-                CryptoApi.CryptMsgClose( ptr );
+                CryptoApi.CryptMsgClose( hCryptMsg );
             }
         }
 
@@ -1021,14 +1021,14 @@ namespace Ralnomex.Crypto
         /// </summary>
         public static bool Init( Android.Content.Context activity , Android.OS.Bundle bundle )
         {
-            bool flag = InitCSPProviders( activity );
-            if ( flag )
+            bool isInitialized = InitCSPProviders( activity );
+            if ( isInitialized )
             {
-                RU.CryptoPro.JCSP.JCSP jCSP = new RU.CryptoPro.JCSP.JCSP();
-                ProviderName = jCSP.ProviderName();
-                Java.Security.Security.AddProvider( ( Java.Security.Provider )jCSP );
+                RU.CryptoPro.JCSP.JCSP jcsp = new RU.CryptoPro.JCSP.JCSP();
+                ProviderName = jcsp.ProviderName();
+                Java.Security.Security.AddProvider( ( Java.Security.Provider )jcsp );
             }
-            return flag;
+            return isInitialized;
         }
 
         /// <summary>
@@ -1037,10 +1037,10 @@ namespace Ralnomex.Crypto
         /// </summary>
         private static bool InitCSPProviders( Android.Content.Context activity )
         {
-            int num = RU.CryptoPro.JCSP.CSPConfig.Init( activity );
-            bool flag = num == 0;
-            if ( !flag ) {
-                switch ( num ) {
+            int result = RU.CryptoPro.JCSP.CSPConfig.Init( activity );
+            bool isInitialized = result == 0;
+            if ( !isInitialized ) {
+                switch ( result ) {
                 case 1:
                     Console.WriteLine( "Couldn't initialize context." );
                     break;
@@ -1067,7 +1067,7 @@ namespace Ralnomex.Crypto
                     break;
                 }
             }
-            return flag;
+            return isInitialized;
         }
 
     }

@@ -54,8 +54,8 @@ namespace Ralnomex.Crypto
         public static string ProviderName;
 
         /// <summary>
-        /// Result codes of CSPConfig.Init. InitCSPProviders tests the same values written as
-        /// literals.
+        /// Result codes of CSPConfig.Init. InitCSPProviders logs the codes from CspInitContext to
+        /// CspInitInvalidIntegrity.
         /// </summary>
         private const int CspInitOk = 0;
         private const int CspInitContext = 1;
@@ -164,11 +164,11 @@ namespace Ralnomex.Crypto
                         break;
                     }
                 }
-                CryptoApi.CryptAcquireContext( ref hDestProv , containerName , null , 80u , 80u );
+                CryptoApi.CryptAcquireContext( ref hDestProv , containerName , null , ( uint )ProviderType.CryptoPro , 80u );
                 // The destination is addressed by a full name whose prefix depends on the
                 // platform: REGISTRY on Windows NT and HDIMAGE elsewhere.
                 string fullContainerName = Environment.OSVersion.Platform == PlatformID.Win32NT ? "\\\\.\\REGISTRY\\" + containerName : "\\\\.\\HDIMAGE\\" + containerName;
-                if ( !CryptoApi.CryptAcquireContext( ref hDestProv , fullContainerName , null , 80u , 72u ) )
+                if ( !CryptoApi.CryptAcquireContext( ref hDestProv , fullContainerName , null , ( uint )ProviderType.CryptoPro , 72u ) )
                 {
                     throw CreateError( "Ошибка получения контекста провайдера." , true );
                 }
@@ -394,7 +394,7 @@ namespace Ralnomex.Crypto
                 CRYPT_KEY_PROV_INFO keyProvInfo = new CRYPT_KEY_PROV_INFO {
                     pwszContainerName = containerNamePtr,
                     pwszProvName = IntPtr.Zero,
-                    dwProvType = 80u,
+                    dwProvType = ( uint )ProviderType.CryptoPro,
                     cProvParam = 0u,
                     dwFlags = 0u,
                     rgProvParam = IntPtr.Zero,
@@ -464,7 +464,7 @@ namespace Ralnomex.Crypto
         /// </summary>
         private static X509Certificate2 GetContainerCertificate(string containerName) {
             SafeProvHandleImpl hProvider = SafeProvHandleImpl.InvalidHandle;
-            if ( !CryptoApi.CryptAcquireContext( ref hProvider , containerName , null , 80u , 64u ) )
+            if ( !CryptoApi.CryptAcquireContext( ref hProvider , containerName , null , ( uint )ProviderType.CryptoPro , 64u ) )
             {
                 return null;
             }
@@ -527,7 +527,7 @@ namespace Ralnomex.Crypto
             IntPtr structPtr = IntPtr.Zero;
             try
             {
-                if ( !CryptoApi.CryptAcquireContext( ref hProvider , containerName , null , 80u , 64u ) )
+                if ( !CryptoApi.CryptAcquireContext( ref hProvider , containerName , null , ( uint )ProviderType.CryptoPro , 64u ) )
                 {
                     throw CreateError( "Ошибка получения контекста провайдера." , true );
                 }
@@ -574,7 +574,7 @@ namespace Ralnomex.Crypto
         {
             List<string> list = new List<string>();
             SafeProvHandleImpl phProv = SafeProvHandleImpl.InvalidHandle;
-            if ( !CryptoApi.CryptAcquireContext( ref phProv , null , null , 80u , 4026531840u ) )
+            if ( !CryptoApi.CryptAcquireContext( ref phProv , null , null , ( uint )ProviderType.CryptoPro , CryptoApiHelper.CRYPT_VERIFYCONTEXT ) )
             {
                 throw CreateError( "Ошибка получения контекста провайдера." , true );
             }
@@ -649,7 +649,7 @@ namespace Ralnomex.Crypto
         private void DeleteContainerInternal(string containerName)
         {
             SafeProvHandleImpl phProv = SafeProvHandleImpl.InvalidHandle;
-            if ( !CryptoApi.CryptAcquireContext( ref phProv , containerName , null , 80u , 80u ) )
+            if ( !CryptoApi.CryptAcquireContext( ref phProv , containerName , null , ( uint )ProviderType.CryptoPro , 80u ) )
             {
                 int lastError = CryptoApi.GetLastError();
                 if ( lastError != -2146893799 && lastError != -2146893802 )
@@ -735,7 +735,7 @@ namespace Ralnomex.Crypto
             {
                 // The provider handle is stored directly in the field, so SignDeinit can close it
                 // if a later step throws.
-                if ( !CryptoApi.CryptAcquireContext( ref _providerHandle , containerName , null , 80u , 64u ) )
+                if ( !CryptoApi.CryptAcquireContext( ref _providerHandle , containerName , null , ( uint )ProviderType.CryptoPro , 64u ) )
                 {
                     throw CreateError( "Ошибка получения контекста провайдера." );
                 }
@@ -1038,31 +1038,31 @@ namespace Ralnomex.Crypto
         private static bool InitCSPProviders( Android.Content.Context activity )
         {
             int result = RU.CryptoPro.JCSP.CSPConfig.Init( activity );
-            bool isInitialized = result == 0;
+            bool isInitialized = result == CspInitOk;
             if ( !isInitialized ) {
                 switch ( result ) {
-                case 1:
+                case CspInitContext:
                     Console.WriteLine( "Couldn't initialize context." );
                     break;
-                case 2:
+                case CspInitCreateInfrastructure:
                     Console.WriteLine( "Couldn't create CSP infrastructure." );
                     break;
-                case 3:
+                case CspInitCopyResources:
                     Console.WriteLine( "Couldn't copy CSP resources." );
                     break;
-                case 4:
+                case CspInitChangeWorkDir:
                     Console.WriteLine( "Couldn't change CSP working directory." );
                     break;
-                case 5:
+                case CspInitInvalidLicense:
                     Console.WriteLine( "Invalid CSP serial number." );
                     break;
-                case 6:
+                case CspTrustStoreFailed:
                     Console.WriteLine( "Couldn't create trust store for CAdES API." );
                     break;
-                case 7:
+                case CspStoreLibraryPath:
                     Console.WriteLine( "Couldn't store native library path to config." );
                     break;
-                case 8:
+                case CspInitInvalidIntegrity:
                     Console.WriteLine( "Integrity control failure." );
                     break;
                 }

@@ -9,7 +9,7 @@ namespace Ralnomex.Crypto.Interop
 {
     internal static class CryptoApiHelper
     {
-        private const uint CRYPT_VERIFYCONTEXT = 0xF0000000;
+        internal const uint CRYPT_VERIFYCONTEXT = 0xF0000000;
         private const uint CALG_GR3411_2012_256 = 0x8021;
 
         /// <summary>

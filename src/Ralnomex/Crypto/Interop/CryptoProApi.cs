@@ -8,9 +8,7 @@
  */
 using Ralnomex.Crypto.Base;
 using System;
-using System.Data.Common;
 using System.Runtime.InteropServices;
-using System.Security.Cryptography;
 using System.Text;
 
 namespace Ralnomex.Crypto.Interop
@@ -65,7 +63,7 @@ namespace Ralnomex.Crypto.Interop
         /// The result and the filled buffer are passed straight through, with cchNameString giving
         /// the capacity of pszNameString.
         /// </summary>
-        public unsafe uint CertGetNameString(
+        public uint CertGetNameString(
             IntPtr pCertContext,
             uint dwType,
             uint dwFlags,
@@ -84,7 +82,7 @@ namespace Ralnomex.Crypto.Interop
             try
             {
                 // A null password becomes a zero pointer.
-                var safePassword = MarshalString(password);
+                var passwordPtr = MarshalString(password);
                 unsafe
                 {
                     fixed (byte* pPfxData = pfxData)
@@ -94,12 +92,12 @@ namespace Ralnomex.Crypto.Interop
                         // pass an array that holds exactly the PFX data.
                         dataBlob.cbData = (uint)pfxData.Length;
                         dataBlob.pbData = new IntPtr(pPfxData);
-                        retVal = CryptoProNative.PFXImportCertStore(ref dataBlob, safePassword, dwFlags);
+                        retVal = CryptoProNative.PFXImportCertStore(ref dataBlob, passwordPtr, dwFlags);
                     }
                 }
                 // Freed only after the native call returns, because the provider reads the
                 // password during the call.
-                Marshal.FreeHGlobal(safePassword);
+                Marshal.FreeHGlobal(passwordPtr);
             }
             catch (Exception exc)
             {
@@ -151,14 +149,14 @@ namespace Ralnomex.Crypto.Interop
         )
         {
             bool retVal;
-            IntPtr safeContainer = IntPtr.Zero;
-            IntPtr safeProvider = IntPtr.Zero;
+            IntPtr containerPtr = IntPtr.Zero;
+            IntPtr providerPtr = IntPtr.Zero;
             try
             {
-                safeContainer = MarshalString(pszContainer);
-                safeProvider = MarshalString(pszProvider);
+                containerPtr = MarshalString(pszContainer);
+                providerPtr = MarshalString(pszProvider);
                 // hProv is replaced by whatever handle the native call writes back.
-                retVal = CryptoProNative.CryptAcquireContext(ref hProv, safeContainer, safeProvider, dwProvType, dwFlags);
+                retVal = CryptoProNative.CryptAcquireContext(ref hProv, containerPtr, providerPtr, dwProvType, dwFlags);
             }
             catch (Exception exc)
             {
@@ -169,8 +167,8 @@ namespace Ralnomex.Crypto.Interop
             }
             finally
             {
-                Marshal.FreeHGlobal(safeContainer);
-                Marshal.FreeHGlobal(safeProvider);
+                Marshal.FreeHGlobal(containerPtr);
+                Marshal.FreeHGlobal(providerPtr);
             }
             return retVal;
         }
@@ -358,9 +356,9 @@ namespace Ralnomex.Crypto.Interop
         /// </summary>
         public bool CryptSignHash(SafeHashHandleImpl hHash, uint dwKeySpec, StringBuilder sDescription, uint dwFlags, byte[] pbSignature, ref uint pdwSigLen)
         {
-            var safeDesc = MarshalStringBuilder(sDescription);
-            bool retVal = CryptoProNative.CryptSignHash(hHash, dwKeySpec, safeDesc, dwFlags, pbSignature, ref pdwSigLen);
-            Marshal.FreeHGlobal(safeDesc);
+            var descriptionPtr = MarshalStringBuilder(sDescription);
+            bool retVal = CryptoProNative.CryptSignHash(hHash, dwKeySpec, descriptionPtr, dwFlags, pbSignature, ref pdwSigLen);
+            Marshal.FreeHGlobal(descriptionPtr);
             return retVal;
         }
 
@@ -370,9 +368,9 @@ namespace Ralnomex.Crypto.Interop
         /// </summary>
         public bool CryptVerifySignature(SafeHashHandleImpl hHash, byte[] pbSignature, uint pdwSigLen, SafeKeyHandleImpl hPubKey, StringBuilder sDescription, uint dwFlags)
         {
-            var safeDesc = MarshalStringBuilder(sDescription);
-            bool retVal = CryptoProNative.CryptVerifySignature(hHash, pbSignature, pdwSigLen, hPubKey, safeDesc, dwFlags);
-            Marshal.FreeHGlobal(safeDesc);
+            var descriptionPtr = MarshalStringBuilder(sDescription);
+            bool retVal = CryptoProNative.CryptVerifySignature(hHash, pbSignature, pdwSigLen, hPubKey, descriptionPtr, dwFlags);
+            Marshal.FreeHGlobal(descriptionPtr);
             return retVal;
         }
 

@@ -1,5 +1,5 @@
 // The library's start: does the host app's part (creates the host objects, answers the password
-// and PIN callbacks on the console), calls each job and prints the result.
+// and PIN callbacks on the console), calls each library operation and prints the result.
 using System;
 using System.IO;
 using System.Threading.Tasks;

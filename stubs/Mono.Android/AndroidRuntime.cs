@@ -65,7 +65,7 @@ namespace Android.Runtime
         public static Delegate CreateDelegate(Delegate dlg) => dlg;
     }
 
-    // java.util.Map and java.io streams are not stood in: nothing the jobs reach passes them.
+    // java.util.Map and java.io streams are not stood in: nothing the library's calls reach passes them.
     public static class JavaDictionary
     {
         public static IDictionary FromJniHandle(IntPtr handle, JniHandleOwnership transfer) => throw NotStoodIn("java/util/Map");

@@ -19,7 +19,7 @@ public class RefusingLicenceTests : ContainerTest
     }
 
     [Fact]
-    public void ContainerJobsWorkAndSignStopsAtTheLicence()
+    public void ContainerOperationsWorkAndSignStopsAtTheLicence()
     {
         Assert.True(CryptoManager.Init());
         Import(null);

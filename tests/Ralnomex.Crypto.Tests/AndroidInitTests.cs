@@ -4,7 +4,7 @@ using Android.App;
 using Ralnomex.Crypto;
 using Xunit;
 
-// The two Android init jobs through CryptoManager on the Java stand-in of stubs/Mono.Android.
+// The two Android Init methods through CryptoManager on the Java stand-in of stubs/Mono.Android.
 // One class: the Java side (installed providers, the attached transport) lives for the process.
 public class AndroidInitTests
 {

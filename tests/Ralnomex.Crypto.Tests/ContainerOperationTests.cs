@@ -3,7 +3,7 @@ using System.Security.Cryptography;
 using Ralnomex.Crypto;
 using Xunit;
 
-public class ContainerJobTests : ContainerTest
+public class ContainerOperationTests : ContainerTest
 {
     [Fact]
     public void InitReportsTheProvider() => Assert.True(CryptoManager.Init());

@@ -7,7 +7,7 @@ using Ralnomex.Crypto;
 using Ralnomex.Crypto.Asn1Parser.Universal;
 using Xunit;
 
-public class SignJobTests : ContainerTest
+public class SignTests : ContainerTest
 {
     [Fact]
     public void SignMakesAVerifiableDetachedCms()

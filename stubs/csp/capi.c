@@ -631,8 +631,9 @@ EXPORT BOOL CryptSignHashW(HCRYPTHASH h, DWORD spec, LPCWSTR desc, DWORD flags, 
     EVP_PKEY *pk = load_key(x->p, spec);
     if (!pk) FAIL(NTE_NO_KEY);
     size_t n = (size_t)EVP_PKEY_size(pk);         /* 64 for 256-bit keys, 128 for 512-bit */
-    DWORD err = (n == 64) != (x->alg == CALG_GR3411_2012_256) ? NTE_BAD_ALGID
-              : !sig ? 0 : *len < n ? ERROR_MORE_DATA : !pin_ok(x->p) ? NTE_SILENT_CONTEXT : 0;
+    DWORD err = sig && !pin_ok(x->p) ? NTE_SILENT_CONTEXT       /* before the algorithm: SignInit's probe */
+              : (n == 64) != (x->alg == CALG_GR3411_2012_256) ? NTE_BAD_ALGID
+              : !sig ? 0 : *len < n ? ERROR_MORE_DATA : 0;
     if (!err && sig) {
         finish(x);
         EVP_PKEY_CTX *c = EVP_PKEY_CTX_new(pk, NULL);

@@ -49,6 +49,15 @@ public class SignTests : ContainerTest
     }
 
     [Fact]
+    public void SignAsksForThePinOfA512BitKey()
+    {
+        Manager.ImportPFX(File.ReadAllBytes(Path.Combine("data", "user512.pfx")), Container, Store, Answers(PfxPassword), () => System.Threading.Tasks.Task.FromResult("2468"));
+        Asked.Clear();
+        Assert.NotEmpty(Manager.Sign(Path.GetTempFileName(), Container, "", null, Answers("2468")));
+        Assert.Equal(new[] { false }, Asked);
+    }
+
+    [Fact]
     public void SignWithoutContainerFails()
     {
         var error = Assert.Throws<CryptographicException>(() => Manager.Sign(Path.GetTempFileName(), Container, "", null, Answers()));
